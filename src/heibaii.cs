@@ -1,0 +1,73 @@
+using UnityEngine;
+using UnityEngine.Rendering;
+
+/// <summary>
+/// Runs in edit mode too, so the effect shows in the editor.
+/// </summary>
+[ExecuteInEditMode]
+public class heibaii : MonoBehaviour
+{
+	public Shader curShader;
+	private Material curMaterial;
+	public float grayScaleAmount = 1.0f;
+	
+	
+	/// <summary>
+	/// Created lazily. HideAndDontSave keeps it out of the scene and saves, so OnDisable must
+	/// destroy it explicitly.
+	/// </summary>
+	public Material CurMaterial
+	{
+		get
+		{
+			if (curMaterial == null)
+			{
+				Material newmaterial = new Material(curShader);
+				newmaterial.hideFlags = HideFlags.HideAndDontSave;
+				curMaterial = newmaterial;
+			}
+			return curMaterial;
+		}
+	}
+	
+	// Use this for initialization
+	void Start ()
+	{
+		
+		if(!SystemInfo.supportsImageEffects)
+		{
+			enabled = false;
+			return;
+		}
+		
+		// Without a usable shader the component turns itself off.
+		if(!curShader || !curShader.isSupported)
+		{
+			enabled = false;
+		}
+		
+	}
+	
+	
+	void OnDisable ()
+	{
+		if(curMaterial)
+		{
+			DestroyImmediate(curMaterial);
+		}
+	}
+
+	void OnRenderImage (RenderTexture srcTexture, RenderTexture destTexture)
+	{
+		if (curShader != null)
+		{
+			// The name must match a float property of curShader, or the amount has no effect.
+			CurMaterial.SetFloat("Custom/heibai", grayScaleAmount);
+			Graphics.Blit (srcTexture, destTexture, CurMaterial);
+		}
+		else
+		{
+			Graphics.Blit(srcTexture, destTexture);	
+		}
+	}
+}
