@@ -22,6 +22,7 @@ namespace UnityEngine
         public static void Load(string name)
         {
             if (!Scenes.TryGetValue(name, out var build)) throw new ArgumentException($"No scene is registered as \"{name}\".");
+            pending = null;
             Objects.Clear();
             touching.Clear();
             build();
@@ -46,12 +47,7 @@ namespace UnityEngine
             Drawn.Clear();
             SendAll("OnGUI");
             FrameCount++;
-            if (pending != null)
-            {
-                var name = pending;
-                pending = null;
-                Load(name);
-            }
+            if (pending != null) Load(pending);
         }
 
         static IEnumerable<MonoBehaviour> Behaviours() => Objects.ToList().SelectMany(o => o.components.OfType<MonoBehaviour>().ToList());
