@@ -60,8 +60,7 @@ public class heibaii : MonoBehaviour
 	{
 		if (curShader != null)
 		{
-			// The name must match a float property of curShader, or the amount has no effect.
-			CurMaterial.SetFloat("Custom/heibai", grayScaleAmount);
+			CurMaterial.SetFloat("_LuminosityAmount", grayScaleAmount);
 			Graphics.Blit (srcTexture, destTexture, CurMaterial);
 		}
 		else
