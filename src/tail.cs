@@ -28,15 +28,15 @@ public class tail : MonoBehaviour
         {
             if (cubescript.turn % 2 == 1)            
             {
-                // 0.017453292 converts degrees to radians. At yaw 0 the offset is (-0.5, 0, 0),
+                // At yaw 0 the offset is (-0.5, 0, 0),
                 // half a unit behind the +x travel.
-                Instantiate(tail1, cubetf.position + 0.5f*new Vector3(-Mathf.Cos(0.017453292f * cubetf.eulerAngles.y),0,Mathf.Sin(0.017453292f * cubetf.eulerAngles.y)), gameObject.transform.rotation);
+                Instantiate(tail1, cubetf.position + 0.5f*new Vector3(-Mathf.Cos(Mathf.Deg2Rad * cubetf.eulerAngles.y),0,Mathf.Sin(Mathf.Deg2Rad * cubetf.eulerAngles.y)), gameObject.transform.rotation);
             } 
             else
             {
                 // The yaw shifted by -90 gives (0, 0, -0.5) at yaw 0, half a unit behind the +z
                 // travel.
-                Instantiate(tail2, cubetf.position + 0.5f*new Vector3(-Mathf.Cos(0.017453292f * (cubetf.eulerAngles.y - 90f)),0,Mathf.Sin(0.017453292f * (cubetf.eulerAngles.y - 90f))), gameObject.transform.rotation);
+                Instantiate(tail2, cubetf.position + 0.5f*new Vector3(-Mathf.Cos(Mathf.Deg2Rad * (cubetf.eulerAngles.y - 90f)),0,Mathf.Sin(Mathf.Deg2Rad * (cubetf.eulerAngles.y - 90f))), gameObject.transform.rotation);
             }
 
         }

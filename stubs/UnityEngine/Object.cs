@@ -133,7 +133,7 @@ namespace UnityEngine
         /// <summary>Moves along this transform's own axes: the step is turned by z, then x, then y.</summary>
         public void Translate(Vector3 step)
         {
-            const float rad = (float)(Math.PI / 180);
+            const float rad = Mathf.Deg2Rad;
             float x = step.x, y = step.y, z = step.z, s, c;
             s = Mathf.Sin(eulerAngles.z * rad); c = Mathf.Cos(eulerAngles.z * rad);
             (x, y) = (x * c - y * s, x * s + y * c);
