@@ -40,8 +40,7 @@ public class cubeeani : MonoBehaviour
         }
         if(lockl == 1)
         {
-            Vector3 temp = gameObject.transform.localScale;
-            if(temp.y < 1)
+            if(gameObject.transform.localScale.y < 1)
             {
                 gameObject.transform.localScale = new Vector3(gameObject.transform.localScale.x, 1, gameObject.transform.localScale.z);
             }

@@ -21,9 +21,8 @@ public class heibaii : MonoBehaviour
 		{
 			if (curMaterial == null)
 			{
-				Material newmaterial = new Material(curShader);
-				newmaterial.hideFlags = HideFlags.HideAndDontSave;
-				curMaterial = newmaterial;
+				curMaterial = new Material(curShader);
+				curMaterial.hideFlags = HideFlags.HideAndDontSave;
 			}
 			return curMaterial;
 		}
