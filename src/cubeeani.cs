@@ -4,7 +4,7 @@ public class cubeeani : MonoBehaviour
 {
     GameObject cubeI;
     float cc;
-    float lockl;
+    float locked;
     float dis;
     // Start is called before the first frame update
     void Start()
@@ -36,9 +36,9 @@ public class cubeeani : MonoBehaviour
         // away.
         if(dis < 40)
         {
-            lockl = 1;
+            locked = 1;
         }
-        if(lockl == 1)
+        if(locked == 1)
         {
             if(gameObject.transform.localScale.y < 1)
             {

@@ -6,14 +6,14 @@ public class delay : MonoBehaviour
     cube cubescri;
     bool d;
     float aa;
-    float delayy;
+    float storedDelay;
     // Start is called before the first frame update
     void Start()
     {
         // alive is polled every frame, so the menu appears on the frame after death.
         cubescri = GameObject.Find("Cube").GetComponent<cube>();
         // Reads the same "delay" key that aoomo applies at scene start.
-        delayy = PlayerPrefs.GetFloat("delay",0f);
+        storedDelay = PlayerPrefs.GetFloat("delay",0f);
     }
     void Update()
     {
@@ -57,7 +57,7 @@ public class delay : MonoBehaviour
             
             // Repeated 0.1 steps accumulate float error, so the shown value may carry extra
             // digits. The 0 button resets it exactly.
-            GUI.Label(new Rect(Screen.width /2 - Screen.width/24 * 3, Screen.height / 3 + Screen.width/10, 1000, 1000), delayy.ToString(), gameover1);
+            GUI.Label(new Rect(Screen.width /2 - Screen.width/24 * 3, Screen.height / 3 + Screen.width/10, 1000, 1000), storedDelay.ToString(), gameover1);
             
             GUIStyle left = new GUIStyle();
             left.normal.background = null;
@@ -67,9 +67,9 @@ public class delay : MonoBehaviour
             // Buttons respond as soon as d is true, even while still nearly transparent.
             if (GUI.Button(new Rect(0, Screen.height / 3, Screen.width / 6, Screen.width / 6), "<", left))
             {
-                delayy = delayy - 0.1f;
+                storedDelay = storedDelay - 0.1f;
                 // Saved immediately. It only takes effect at the next scene load.
-                PlayerPrefs.SetFloat("delay",delayy);
+                PlayerPrefs.SetFloat("delay",storedDelay);
             }
 
             GUIStyle right = new GUIStyle();
@@ -81,8 +81,8 @@ public class delay : MonoBehaviour
             // right edge.
             if (GUI.Button(new Rect(Screen.width - Screen.width/12, Screen.height / 3, Screen.width / 6, Screen.width / 6), ">", right))
             {
-                delayy = delayy + 0.1f;
-                PlayerPrefs.SetFloat("delay",delayy);
+                storedDelay = storedDelay + 0.1f;
+                PlayerPrefs.SetFloat("delay",storedDelay);
             }
 
             GUIStyle zero = new GUIStyle();
@@ -93,8 +93,8 @@ public class delay : MonoBehaviour
             // Centered horizontally only approximately: x = w/2 - w/24 with a w/6 width.
             if (GUI.Button(new Rect(Screen.width / 2 - Screen.width/24, Screen.height - Screen.width / 6, Screen.width / 6, Screen.width / 6), "0", zero))
             {
-                delayy = 0;
-                PlayerPrefs.SetFloat("delay",delayy);
+                storedDelay = 0;
+                PlayerPrefs.SetFloat("delay",storedDelay);
             }
         }
     }

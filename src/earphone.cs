@@ -4,7 +4,7 @@ public class earphone : MonoBehaviour
 {
     GameObject CubeI;
     cube cubescript;
-    GameObject yinfud;
+    GameObject musicNote;
     float t; 
     // Start is called before the first frame update
     void Start()
@@ -12,7 +12,7 @@ public class earphone : MonoBehaviour
         CubeI = GameObject.Find("Cube");
         cubescript = CubeI.GetComponent<cube>();
         t = 0;
-        yinfud = GameObject.Find("other/yinfuu");
+        musicNote = GameObject.Find("other/yinfuu");
     }
 
     // Update is called once per frame
@@ -34,7 +34,7 @@ public class earphone : MonoBehaviour
         // frame spawn only one.
         if (t != cubescript.turn)
         {
-            Instantiate(yinfud,CubeI.transform.position,yinfud.transform.rotation);
+            Instantiate(musicNote,CubeI.transform.position,musicNote.transform.rotation);
             t = cubescript.turn;
         }
     }
