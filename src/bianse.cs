@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class bianse : MonoBehaviour
 {
-    float aa = 0;
+    float alpha = 0;
     bool d;
     /// <summary>
     /// Any trigger entry starts the credits fade, switches off the camera's heibaii effect, swaps a
@@ -21,20 +21,20 @@ public class bianse : MonoBehaviour
     {
         if(d)
         {
-            // aa is the label alpha. At 0.01 per frame it reaches 1 after about 100 frames, so the
+            // The label alpha rises 0.01 per frame and reaches 1 after about 100 frames, so the
             // fade speed depends on frame rate.
-            aa = aa + 0.01f;
+            alpha = alpha + 0.01f;
         }
     }
     /// <summary>
-    /// Labels are drawn on every call and stay invisible while aa is 0. Styles and the font are
+    /// Labels are drawn on every call and stay invisible while alpha is 0. Styles and the font are
     /// rebuilt each call.
     /// </summary>
     void OnGUI()  //游戏界面UI管理
     {
         GUIStyle gameover = new GUIStyle();
         gameover.normal.background = null;
-        gameover.normal.textColor = new Color(1, 1, 1, aa);    //设置字体颜色
+        gameover.normal.textColor = new Color(1, 1, 1, alpha);    //设置字体颜色
         // Sizes follow screen width. At 1600 wide the title font is 200 and the title starts at x
         // = 800 - 400 = 400.
         gameover.fontSize = Screen.width / 8;
@@ -44,7 +44,7 @@ public class bianse : MonoBehaviour
 
         GUIStyle gameover1 = new GUIStyle();
         gameover1.normal.background = null;
-        gameover1.normal.textColor = new Color(1, 1, 1, aa);    //设置字体颜色
+        gameover1.normal.textColor = new Color(1, 1, 1, alpha);    //设置字体颜色
         gameover1.fontSize = Screen.width / 20;
         gameover1.font = Resources.Load<Font>("textt/CaviarDreams");  //字体
 
@@ -55,7 +55,7 @@ public class bianse : MonoBehaviour
 
         GUIStyle gameover2 = new GUIStyle();
         gameover2.normal.background = null;
-        gameover2.normal.textColor = new Color(1, 1, 1, aa);    //设置字体颜色
+        gameover2.normal.textColor = new Color(1, 1, 1, alpha);    //设置字体颜色
         gameover2.fontSize = Screen.width / 40;
         gameover2.font = Resources.Load<Font>("textt/CaviarDreams");  //字体
 

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class congrats : MonoBehaviour
 {
-    float aa = 0;
+    float alpha = 0;
     bool d;
     // Start is called before the first frame update
     void Start()
@@ -16,7 +16,7 @@ public class congrats : MonoBehaviour
         if (d)
         {
             // Alpha rises 0.01 per frame, about 100 frames to fully opaque.
-            aa = aa + 0.01f;
+            alpha = alpha + 0.01f;
         }
     }
 
@@ -32,13 +32,13 @@ public class congrats : MonoBehaviour
     }
 
     /// <summary>
-    /// Drawn on every call and hidden while aa is 0. Styles and the font are rebuilt each call.
+    /// Drawn on every call and hidden while alpha is 0. Styles and the font are rebuilt each call.
     /// </summary>
     void OnGUI()  //游戏界面UI管理
     {
         GUIStyle gameover = new GUIStyle();
         gameover.normal.background = null;
-        gameover.normal.textColor = new Color(1, 1, 1, aa);    //设置字体颜色
+        gameover.normal.textColor = new Color(1, 1, 1, alpha);    //设置字体颜色
         gameover.fontSize = Screen.width / 8;
         gameover.font = Resources.Load<Font>("textt/CaviarDreams");  //字体
 
@@ -46,7 +46,7 @@ public class congrats : MonoBehaviour
 
         GUIStyle gameover1 = new GUIStyle();
         gameover1.normal.background = null;
-        gameover1.normal.textColor = new Color(1, 1, 1, aa);    //设置字体颜色
+        gameover1.normal.textColor = new Color(1, 1, 1, alpha);    //设置字体颜色
         gameover1.fontSize = Screen.width / 20;
         gameover1.font = Resources.Load<Font>("textt/CaviarDreams");  //字体
 

@@ -5,7 +5,7 @@ public class delay : MonoBehaviour
 {
     cube cubescri;
     bool d;
-    float aa;
+    float alpha;
     float storedDelay;
     // Start is called before the first frame update
     void Start()
@@ -21,7 +21,7 @@ public class delay : MonoBehaviour
         {
             d = true;
             // Alpha rises 0.02 per frame, about 50 frames to opaque.
-            aa = aa + 0.02f;
+            alpha = alpha + 0.02f;
         }
     }
 
@@ -34,7 +34,7 @@ public class delay : MonoBehaviour
         {
             GUIStyle restart = new GUIStyle();
             restart.normal.background = null;
-            restart.normal.textColor = new Color(1, 1, 1, aa);    //设置字体颜色
+            restart.normal.textColor = new Color(1, 1, 1, alpha);    //设置字体颜色
             restart.fontSize = Screen.width / 8;
             restart.font = Resources.Load<Font>("textt/CaviarDreams");  //字体
             //添加一个Restart按钮
@@ -49,7 +49,7 @@ public class delay : MonoBehaviour
 
             GUIStyle gameover1 = new GUIStyle();
             gameover1.normal.background = null;
-            gameover1.normal.textColor = new Color(1, 1, 1, aa);    //设置字体颜色
+            gameover1.normal.textColor = new Color(1, 1, 1, alpha);    //设置字体颜色
             gameover1.fontSize = Screen.width / 12;
             gameover1.font = Resources.Load<Font>("textt/CaviarDreams");  //字体            
             GUI.Label(new Rect(Screen.width /2 - Screen.width/24 * 2, Screen.height / 3, 1000, 1000), "Delay", gameover1);
@@ -61,7 +61,7 @@ public class delay : MonoBehaviour
             
             GUIStyle left = new GUIStyle();
             left.normal.background = null;
-            left.normal.textColor = new Color(1, 1, 1, aa);    //设置字体颜色
+            left.normal.textColor = new Color(1, 1, 1, alpha);    //设置字体颜色
             left.fontSize = Screen.width / 8;
             left.font = Resources.Load<Font>("textt/CaviarDreams");  //字体            
             // Buttons respond as soon as d is true, even while still nearly transparent.
@@ -74,7 +74,7 @@ public class delay : MonoBehaviour
 
             GUIStyle right = new GUIStyle();
             right.normal.background = null;
-            right.normal.textColor = new Color(1, 1, 1, aa);    //设置字体颜色
+            right.normal.textColor = new Color(1, 1, 1, alpha);    //设置字体颜色
             right.fontSize = Screen.width / 8;
             right.font = Resources.Load<Font>("textt/CaviarDreams");  //字体            
             // x starts at width - width/12 with width/6 size, so half the button lies past the
@@ -87,7 +87,7 @@ public class delay : MonoBehaviour
 
             GUIStyle zero = new GUIStyle();
             zero.normal.background = null;
-            zero.normal.textColor = new Color(1, 1, 1, aa);    //设置字体颜色
+            zero.normal.textColor = new Color(1, 1, 1, alpha);    //设置字体颜色
             zero.fontSize = Screen.width / 8;
             zero.font = Resources.Load<Font>("textt/CaviarDreams");  //字体            
             // Centered horizontally only approximately: x = w/2 - w/24 with a w/6 width.
