@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class T : MonoBehaviour
 {
-    float cc;
+    float initialized;
     // Start is called before the first frame update
     void Start()
     {
@@ -12,9 +12,9 @@ public class T : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (cc == 0)
+        if (initialized == 0)
         {
-            cc = 1;
+            initialized = 1;
             // Lifted 1000 on the first frame. Each T press lowers it 200, so five presses return
             // it to its start height.
             gameObject.transform.position = gameObject.transform.position + new Vector3(0,1000,0);

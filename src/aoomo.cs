@@ -3,40 +3,40 @@ using UnityEngine;
 public class aoomo : MonoBehaviour
 {
 
-    float a;
-    float b;
-    float c;
-    float cc;
+    float revealX;
+    float revealY;
+    float revealZ;
+    float initialized;
     float d;
     cube cubescri;
     GameObject cubeI;
-    Vector3 e;
+    Vector3 cubeStart;
     public float delay;
     // Start is called before the first frame update
     void Start()
     {
         cubescri = GameObject.Find("Cube").GetComponent<cube>();
         cubeI = GameObject.Find("Cube");
-        e = cubeI.transform.position;
+        cubeStart = cubeI.transform.position;
         delay = PlayerPrefs.GetFloat("delay",0f);
     }
 
     // Update is called once per frame
     void Update()
     {
-        // cc is a one-shot flag, so this setup runs on the first Update, after every Start has
+        // A one-shot flag, so this setup runs on the first Update, after every Start has
         // run.
-        if (cc == 0)
+        if (initialized == 0)
         {
-            cc = 1;
-            a = gameObject.transform.localPosition.x; 
-            b = gameObject.transform.localPosition.y + 5;
-            c = gameObject.transform.localPosition.z;
+            initialized = 1;
+            revealX = gameObject.transform.localPosition.x; 
+            revealY = gameObject.transform.localPosition.y + 5;
+            revealZ = gameObject.transform.localPosition.z;
             // Parks this object out of view until the cube dies. It is restored 5 units above its
             // original local spot.
             gameObject.transform.position = new Vector3(-999,-999,-999); 
             // Applies the saved start offset along x to the cube's starting position.
-            cubeI.transform.position = e + new Vector3(delay, 0, 0);
+            cubeI.transform.position = cubeStart + new Vector3(delay, 0, 0);
             cubeI.transform.localEulerAngles = new Vector3(0,0,0);
         }
 
@@ -49,7 +49,7 @@ public class aoomo : MonoBehaviour
         if(d == 1)
         {
             gameObject.GetComponent<MeshRenderer>().enabled = true;
-            gameObject.transform.localPosition = new Vector3(a,b,c);
+            gameObject.transform.localPosition = new Vector3(revealX,revealY,revealZ);
             d = 2;
         }
     }

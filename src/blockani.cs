@@ -3,7 +3,7 @@ using UnityEngine;
 public class blockani : MonoBehaviour
 {
     GameObject cubeI;
-    float cc;
+    float initialized;
     float d;
     float dis;
     
@@ -17,9 +17,9 @@ public class blockani : MonoBehaviour
     void Update()
     {
         // On the first frame the y scale is flattened to zero by subtracting its own height.
-        if (cc == 0)
+        if (initialized == 0)
         {
-            cc = 1;
+            initialized = 1;
             gameObject.transform.localScale = gameObject.transform.localScale - new Vector3(0, gameObject.transform.localScale.y, 0);  
         }
         // Squared horizontal distance to the cube. A limit of 20 means within about 4.5 units.

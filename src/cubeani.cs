@@ -3,7 +3,7 @@ using UnityEngine;
 public class cubeani : MonoBehaviour
 {
     GameObject cubeI;
-    float cc;
+    float initialized;
     float d;
     float dis;
     
@@ -16,9 +16,9 @@ public class cubeani : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (cc == 0)
+        if (initialized == 0)
         {
-            cc = 1;
+            initialized = 1;
             // On the first frame the y scale is flattened to zero.
             gameObject.transform.localScale = gameObject.transform.localScale - new Vector3(0, gameObject.transform.localScale.y, 0);  
         }

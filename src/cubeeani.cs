@@ -3,7 +3,7 @@ using UnityEngine;
 public class cubeeani : MonoBehaviour
 {
     GameObject cubeI;
-    float cc;
+    float initialized;
     float locked;
     float dis;
     // Start is called before the first frame update
@@ -15,9 +15,9 @@ public class cubeeani : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if(cc == 0)
+        if(initialized == 0)
         {
-            cc = 1;
+            initialized = 1;
             // On the first frame the y scale is flattened to zero.
             gameObject.transform.localScale = gameObject.transform.localScale - new Vector3(0,gameObject.transform.localScale.y,0);
         }

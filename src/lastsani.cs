@@ -3,7 +3,7 @@ using UnityEngine;
 public class lastsani : MonoBehaviour
 {
     GameObject cubeI;
-    float cc;
+    float initialized;
     float d;
     float n;
     float dis;
@@ -16,9 +16,9 @@ public class lastsani : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (cc == 0)
+        if (initialized == 0)
         {
-            cc = 1;
+            initialized = 1;
             // Sinks 2 units on the first frame.
             gameObject.transform.position = gameObject.transform.position - new Vector3(0, 2, 0);
         }
