@@ -24,7 +24,7 @@ public class aoomo : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // A one-shot flag, so this setup runs on the first Update, after every Start has
+        // initialized is set once, so this setup runs on the first Update, after every Start has
         // run.
         if (initialized == 0)
         {
